@@ -36,3 +36,19 @@ public record BffApiService(HttpClient Client, ILogger<BffApiService> Logger) : 
         return Client.DeleteAsync(path);
     }
 }
+
+/// <summary>
+/// Calls the BFF API with JSON bodies and replies.
+/// </summary>
+public interface IBffApiService
+{
+    Task<TResponse> GetAsync<TResponse>(string path);
+
+    Task<HttpResponseMessage> PostAsync<TBody>(string path, TBody body);
+
+    Task<TResponse> PostAsync<TBody, TResponse>(string path, TBody body);
+
+    Task<HttpResponseMessage> PutAsync<TBody>(string path, TBody body);
+
+    Task<HttpResponseMessage> DeleteAsync(string path);
+}

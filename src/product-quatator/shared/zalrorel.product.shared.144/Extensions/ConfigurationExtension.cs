@@ -1,5 +1,5 @@
 using zalrorel.product.shared.Contracts.Configuration.V1.Configuration;
-using zalrorel.product.shared.SharedDefinitions.Enumerations;
+using static zalrorel.product.shared.SharedDefinitions.Enumerations;
 
 namespace zalrorel.product.shared.extensions;
 internal static class ConfigurationExtension

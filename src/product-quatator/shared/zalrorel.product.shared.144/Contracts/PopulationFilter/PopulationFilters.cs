@@ -1,5 +1,5 @@
-using zalrorel.product.shared.SharedDefinitions.Enumerations;
-using zalrorel.product.shared.SharedDefinitions.Models;
+using static zalrorel.product.shared.SharedDefinitions.Enumerations;
+using static zalrorel.product.shared.SharedDefinitions.Models;
 
 namespace zalrorel.product.shared.Contracts.PopulationFilter;
 
