@@ -58,9 +58,8 @@ public record MonitoredJsonBffApiService(HttpClient Client) : IMonitoredBffApiSe
 
         var requestTask = Client.GetAsync(path, HttpCompletionOption.ResponseContentRead);
 
-        var networkMs = sw.ElapsedMilliseconds;
-
         using var response = await requestTask;
+        var networkMs = sw.ElapsedMilliseconds;
         response.EnsureSuccessStatusCode();
 
         // Deserialize to content
