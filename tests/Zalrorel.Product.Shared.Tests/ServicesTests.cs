@@ -33,6 +33,8 @@ public class ServicesTests
             (HttpMethod.Delete, "/reports/1", null),
         }, handler.Requests);
         Assert.Equal(5, logger.Lines.Count);
+        var refusing = new BffApiService(new BffHandler(_ => Json("""{"title":"Bad Request"}""", HttpStatusCode.BadRequest)).Client(), logger);
+        await Assert.ThrowsAsync<HttpRequestException>(() => refusing.PostAsync<Report, Report>("reports", new Report("bad")));
     }
 
     [Fact]
@@ -60,7 +62,8 @@ public class ServicesTests
     {
         const string json = """{"name":"census"}""";
         var handler = new BffHandler(request => request.RequestUri!.AbsolutePath == "/reports/1"
-            ? Json(json) : Json("{}", HttpStatusCode.NotFound), TimeSpan.FromMilliseconds(200));
+            ? new HttpResponseMessage { Content = new SlowContent(json, TimeSpan.FromMilliseconds(200)) }
+            : Json("{}", HttpStatusCode.NotFound), TimeSpan.FromMilliseconds(200));
         IMonitoredBffApiService api = new MonitoredJsonBffApiService(handler.Client());
 
         var result = await api.GetAsync<Report>("reports/1");
@@ -68,6 +71,7 @@ public class ServicesTests
         Assert.Equal(new Report("census"), result.Response);
         Assert.Equal(("reports/1", json.Length), (result.Metrics.Path, result.Metrics.ResponseSizeBytes));
         Assert.True(result.Metrics.NetworkMs >= 190, result.Metrics.ToString());
+        Assert.True(result.Metrics.ResponseReceivedMs >= 190, result.Metrics.ToString());
         await Assert.ThrowsAsync<HttpRequestException>(() => api.GetAsync<Report>("reports/missing"));
     }
 

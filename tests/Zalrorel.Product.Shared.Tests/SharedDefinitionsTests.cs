@@ -44,6 +44,7 @@ public class SharedDefinitionsTests
         Assert.True(TryParseVisitType("PT", out visitType));
         Assert.Equal(VisitType.PT, visitType);
         Assert.False(TryParseVisitType("Massage", out _));
+        Assert.False(TryParseVisitType(null, out _));
         Assert.Equal("Physical Therapy", VisitType.PT.GetDescription());
         Assert.Equal("Success", DisplayType.Success.GetDescription());
         Assert.Equal(6, DefaultTifBands.Count);

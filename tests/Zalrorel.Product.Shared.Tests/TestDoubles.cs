@@ -28,6 +28,18 @@ public class BffHandler(Func<HttpRequestMessage, HttpResponseMessage> reply, Tim
 }
 
 /// <summary>
+/// A JSON body that arrives a while after the headers.
+/// </summary>
+public class SlowContent(string json, TimeSpan delay) : StringContent(json, Encoding.UTF8, "application/json")
+{
+    protected override async Task SerializeToStreamAsync(Stream stream, TransportContext? context, CancellationToken cancellationToken)
+    {
+        await Task.Delay(delay, cancellationToken);
+        await base.SerializeToStreamAsync(stream, context, cancellationToken);
+    }
+}
+
+/// <summary>
 /// Keeps the lines that are logged.
 /// </summary>
 public class ListLogger<T> : ILogger<T>

@@ -30,7 +30,7 @@ public static class SharedDefinitions
                 return true;
             }
             
-            input = input.Replace("-", "_").Replace("/", "_");
+            input = input?.Replace("-", "_").Replace("/", "_");
 
             return Enum.TryParse(input, out visitType);
         }

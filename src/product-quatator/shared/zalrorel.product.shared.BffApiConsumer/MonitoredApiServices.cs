@@ -56,7 +56,7 @@ public record MonitoredJsonBffApiService(HttpClient Client) : IMonitoredBffApiSe
         var sw = new Stopwatch();
         sw.Start();
 
-        var requestTask = Client.GetAsync(path, HttpCompletionOption.ResponseContentRead);
+        var requestTask = Client.GetAsync(path, HttpCompletionOption.ResponseHeadersRead);
 
         using var response = await requestTask;
         var networkMs = sw.ElapsedMilliseconds;
@@ -64,6 +64,7 @@ public record MonitoredJsonBffApiService(HttpClient Client) : IMonitoredBffApiSe
 
         // Deserialize to content
         var content = response.Content;
+        await content.LoadIntoBufferAsync();
         using var s = await content.ReadAsStreamAsync();
 
         var responseReceivedMs = sw.ElapsedMilliseconds - networkMs;

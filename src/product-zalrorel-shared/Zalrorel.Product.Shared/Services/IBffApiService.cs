@@ -21,6 +21,7 @@ public record BffApiService(HttpClient Client, ILogger<BffApiService> Logger) : 
     {
         Logger.LogInformation("POST: {Name} {Path}", typeof(TBody).Name, path);
         var response = await Client.PostAsJsonAsync<TBody>(path, body);
+        response.EnsureSuccessStatusCode();
         return await response.Content.ReadFromJsonAsync<TResponse>();
     }
 
