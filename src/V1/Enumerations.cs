@@ -570,12 +570,12 @@ public static class SharedDefinitions
             [Description("Incomplete")]
             Incomplete = Began | Resumed | Late | AlmostCompleted | IncompleteState | Paused, 
             [Description("Completed")] 
-            Completed = 4,
+            Completed = CompletedState,
 
             [Description("Requested")] 
             Requested = Declined | RequestedState | Denied,
             [Description("Missed")]
-            Missed = 256,
+            Missed = MissedState,
             [Description("ScheduledOrCompleted")]
             ScheduledOrCompleted = Scheduled | Completed,
         }

@@ -32,7 +32,7 @@ public static class PopulationFilterMap
     public static List<FilterModel> PlanOfCareOpenMode()
         => new()
         {
-            new FilterModel(ColumnFilters.PLAN_OF_CARE_OPEN, 1.ToString(), LogicalOperators.EQUAL),
+            new FilterModel(ColumnFilters.PLAN_OF_CARE_OPEN, ((int)PlanOfCare.Open).ToString(), LogicalOperators.EQUAL),
         };
 
     /// <summary>
