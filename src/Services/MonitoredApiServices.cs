@@ -56,9 +56,7 @@ public record MonitoredJsonBffApiService(HttpClient Client) : IMonitoredBffApiSe
         var sw = new Stopwatch();
         sw.Start();
 
-        var requestTask = Client.GetAsync(path, HttpCompletionOption.ResponseHeadersRead);
-
-        using var response = await requestTask;
+        using var response = await Client.GetAsync(path, HttpCompletionOption.ResponseHeadersRead);
         var networkMs = sw.ElapsedMilliseconds;
         response.EnsureSuccessStatusCode();
 

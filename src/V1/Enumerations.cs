@@ -470,10 +470,10 @@ public static class SharedDefinitions
         {
             [Description("Undefined")]
             None =0,
-            [Description("Accepted")]
             /// <summary>
             /// Accepted
             /// </summary>
+            [Description("Accepted")]
             Accepted =1,
             /// <summary>
             /// Began
